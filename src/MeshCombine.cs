@@ -5,6 +5,10 @@ using System.Collections;
 
 public class MeshCombine : MonoBehaviour {
 	bool isCalled ;	
+
+	void Start () {
+		StartCoroutine(CombineMesh());
+	}
 	
 	// Update is called once per frame
 	void Update () {

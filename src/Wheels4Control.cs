@@ -10,6 +10,9 @@ public class Wheels4Control : MonoBehaviour
 
 	// transform of patch
 	public Transform patchPoint;
+
+	// prefab of the road patch made at patchPoint
+	public GameObject roadPatch;
 	
 	//Tranform of Back Lights
 	public Transform brakeLights;
@@ -59,7 +62,6 @@ public class Wheels4Control : MonoBehaviour
 	bool isPatchinit = false;
 	SmoothFollow smoothFollow;	
 	GameObject[] BallRings;
-	GameObject roadPatch;
 	public static bool canPatch = false;
 	bool isParkingLotIndicator=false;
 	bool isDriverVisible=true;
@@ -103,10 +105,10 @@ public class Wheels4Control : MonoBehaviour
 		CarMain.revValue = 0;
 		CarMain.brakePressed = false;
 		CarMain.accellPressedValue = 0;
+		car = GameObject.FindGameObjectWithTag("Player").GetComponent<CarControl>();
 		CarMain.SendInput(car, false, false);
 		isDriverVisible = true;
 		UserPrefs.isGameInPlayMode = true;
-		car = GameObject.FindGameObjectWithTag("Player").GetComponent<CarControl>();
 		SetEmptyBody();
 		LightsController();
 
