@@ -72,15 +72,23 @@ public class MenuTests : SceneTest
 		Assert.True(dialog == null);
 	}
 
+	// The vehicle menu shows a locked vehicle, the player has earned the coins, and presses the
+	// unlock dialog's Ok.
+	static GameObject OfferVehicle(int vehicle, int coins)
+	{
+		GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.VEHICLESELECTIONMENU);
+		Make("VehicleMenu").AddComponent<VehicleSelectionMenuListener>().currentVehicle = vehicle;
+		UserPrefs.isVehicleUnlocked[vehicle] = false;
+		GameManager.Instance.AddCoins(coins);
+		GameObject dialog = Dialog<Unlock>("Unlock");
+		dialog.transform.Find("btnOk").SendMessage("OnClick");
+		return dialog;
+	}
+
 	[Fact]
 	public void UnlockOkBuysTheShownVehicleWithEarnedCoins()
 	{
-		GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.VEHICLESELECTIONMENU);
-		Make("VehicleMenu").AddComponent<VehicleSelectionMenuListener>().currentVehicle = 1;
-		UserPrefs.isVehicleUnlocked[1] = false;
-		GameManager.Instance.AddCoins(3500);
-		GameObject dialog = Dialog<Unlock>("Unlock");
-		dialog.transform.Find("btnOk").SendMessage("OnClick");
+		GameObject dialog = OfferVehicle(1, 3500);
 		Assert.True(UserPrefs.isVehicleUnlocked[1]);
 		Assert.Equal(500, UserPrefs.totalCoins);
 		Assert.True(dialog == null);
@@ -89,11 +97,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void UnlockCancelAndShortTotalsBuyNothingWhileEpisodesUnlockByCarousel()
 	{
-		GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.VEHICLESELECTIONMENU);
-		Make("VehicleMenu").AddComponent<VehicleSelectionMenuListener>().currentVehicle = 2;
-		UserPrefs.isVehicleUnlocked[2] = false;
-		GameManager.Instance.AddCoins(8000);
-		Dialog<Unlock>("Unlock").transform.Find("btnOk").SendMessage("OnClick");
+		OfferVehicle(2, 8000);
 		Assert.False(UserPrefs.isVehicleUnlocked[2]);
 		Assert.Equal(8000, UserPrefs.totalCoins);
 
