@@ -240,8 +240,8 @@ public class Wheels4Control : MonoBehaviour
 	bool called=false;
 
 	/// <summary>
-	/// Lights mirror input flags every physics step, but only during GAMEPLAY; in other states they
-	/// keep their last setting.
+	/// Lights mirror input flags every physics step, indicators in their blink phase, but only during
+	/// GAMEPLAY; in other states they keep their last setting.
 	/// </summary>
 	void FixedUpdate()
 	{
@@ -262,16 +262,17 @@ public class Wheels4Control : MonoBehaviour
 			}
 
 
+			// The active side keeps the blink phase LightsBlinking last set.
 			if (UserPrefs.isHazardLightsOn) {
-				leftLight.gameObject.SetActive(true);
-				rightLight.gameObject.SetActive(true);
+				leftLight.gameObject.SetActive(!lightStatus);
+				rightLight.gameObject.SetActive(!lightStatus);
 			}
 			else if (UserPrefs.isLeftLight) {
-				leftLight.gameObject.SetActive(true);
+				leftLight.gameObject.SetActive(!lightStatus);
 				rightLight.gameObject.SetActive(false);
 			}
 			else if (UserPrefs.isRightLight) {
-				rightLight.gameObject.SetActive(true);
+				rightLight.gameObject.SetActive(!lightStatus);
 				leftLight.gameObject.SetActive(false);
 			}
 			else {

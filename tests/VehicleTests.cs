@@ -62,7 +62,7 @@ public class VehicleTests : SceneTest
 		CarMain.brakePressed = true;
 		UserPrefs.isLeftLight = true;
 		UserPrefs.isHeadLightsOn = true;
-		Host.Step(0.02f);
+		Host.Run(0.7f);
 		Assert.Same(wheels.brakeOn, wheels.brakeLights.renderer.material.mainTexture);
 		Assert.True(wheels.brakeLight01.gameObject.activeSelf && wheels.brakeLight02.gameObject.activeSelf);
 		Assert.True(wheels.leftLight.gameObject.activeSelf);
@@ -83,10 +83,9 @@ public class VehicleTests : SceneTest
 	public void IndicatorsBlinkEveryHalfSecond()
 	{
 		UserPrefs.isRightLight = true;
-		BusLevel level = new BusLevel(2);
+		BusLevel level = Play(2);
 		Light right = level.bus.GetComponent<Wheels4Control>().rightLight;
-		Host.Step(0.02f);
-		Host.Run(0.5f);
+		Host.Run(0.75f);
 		Assert.True(right.gameObject.activeSelf);
 		Host.Run(0.5f);
 		Assert.False(right.gameObject.activeSelf);
