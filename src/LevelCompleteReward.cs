@@ -5,9 +5,9 @@ public class LevelCompleteReward : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		var ch=FindObjectOfType<CoinsHandler>().currentCoins;
-		// The 500 bonus is added only when coins were earned; zero shows "+0".
+		// The level-complete reward is added only when coins were earned; zero shows "+0".
 		if(ch>0){
-			ch+=500;
+			ch+=Constants.LEVELCOMPLETEREWARD;
 		}
 		GetComponent<UILabel>().text = "You earned +"+ ch.ToString()+ " coins";
 	}

@@ -475,14 +475,14 @@ public class Wheels4Control : MonoBehaviour
 		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY)
 		{
 			// Also reached every frame through SendMessage from CultivatingCollider; this guard
-			// keeps the 500-coin reward to once per level.
+			// keeps the level-complete reward to once per level.
 			if (isLevelFinished == false)
 			{
 				SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.APPLAUSESOUND,GameManager.GameState.CAMERAROTATION);
 				isLevelFailOrComplete = true;
 				isLevelFinished = true;
 				
-				SingeltonBase<GameManager>.Instance.AddCoins(500);
+				SingeltonBase<GameManager>.Instance.AddCoins(Constants.LEVELCOMPLETEREWARD);
 				
 				UserPrefs.isLevelCompleteFlag = true;
 				
