@@ -4,12 +4,12 @@ public class LevelCompleteReward : MonoBehaviour {
 	public LevelCompleteReward(){}
 	// Use this for initialization
 	void Start () {
-		var ch=FindObjectOfType<CoinsHandler>().currentCoins;
+		var coins=FindObjectOfType<CoinsHandler>().currentCoins;
 		// The level-complete reward is added only when coins were earned; zero shows "+0".
-		if(ch>0){
-			ch+=Constants.LEVELCOMPLETEREWARD;
+		if(coins>0){
+			coins+=Constants.LEVELCOMPLETEREWARD;
 		}
-		GetComponent<UILabel>().text = "You earned +"+ ch.ToString()+ " coins";
+		GetComponent<UILabel>().text = "You earned +"+ coins.ToString()+ " coins";
 	}
 	
 	// Update is called once per frame

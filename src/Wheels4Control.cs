@@ -125,7 +125,7 @@ public class Wheels4Control : MonoBehaviour
 		StartCoroutine(LightsBlinking(lightStatus));
 	}
 
-	bool isNextParkingLotExist;
+	bool isLastParkingLot;
 	private IEnumerator LightsBlinking (bool status)
 	{
 		yield return new WaitForSeconds(0.5f);
@@ -420,12 +420,12 @@ public class Wheels4Control : MonoBehaviour
 	IEnumerator CheckLevelCompleted()
 	{
 		//check if all parkingLots have been complete here
-		isNextParkingLotExist = FindObjectOfType<ParkingLots>().NextParking();
+		isLastParkingLot = FindObjectOfType<ParkingLots>().NextParking();
 		FindObjectOfType<PassengersControler>().checkPassengerDrop();
 
 		// The tutorial dialog appears only once, on level 1 of episode 1, and only when
 		// NextParking returns false.
-		if (isNextParkingLotExist == false && UserPrefs.currentLevel == 1 && UserPrefs.currentEpisode == 1 && isFirstParkingLot == false)
+		if (isLastParkingLot == false && UserPrefs.currentLevel == 1 && UserPrefs.currentEpisode == 1 && isFirstParkingLot == false)
 		{
 			isFirstParkingLot = true;
 			FindObjectOfType<Tutorial>().showMiscellaneousDialog(GameManager.TutorialState.STOPONFISTPARKINGLOT);
@@ -435,7 +435,7 @@ public class Wheels4Control : MonoBehaviour
 		
 		// When NextParking returns true, passenger coins are saved and checkParking later ends the
 		// level.
-		if (isNextParkingLotExist == true)
+		if (isLastParkingLot == true)
 		{
 			DropPassengers();
 		}
@@ -444,7 +444,7 @@ public class Wheels4Control : MonoBehaviour
 	// play door close sound
 	public void checkParking()
 	{
-		if (isNextParkingLotExist == true)
+		if (isLastParkingLot == true)
 		{
 			DoorCloseSound();
 			ParkingComplete();
@@ -455,7 +455,7 @@ public class Wheels4Control : MonoBehaviour
 			DoorCloseSound();
 			AddPhysics();
 		}
-		isNextParkingLotExist = false;
+		isLastParkingLot = false;
 	}
 	
 	// play door close sound
