@@ -81,7 +81,7 @@ public class CultivatingCollider : MonoBehaviour
 		if(collision.gameObject.name.Equals("FieldSubCollider"))
 		{
 			// Forward speed in the parent's local space; reversing over a patch does not count it.
-			if(transform.parent.transform.InverseTransformDirection(gameObject.transform.parent.rigidbody.velocity).z >0)
+			if(transform.parent.InverseTransformDirection(transform.parent.rigidbody.velocity).z >0)
 			{
 				Destroy(collision.gameObject);
 				BoxDestroyed = BoxDestroyed +1;
@@ -106,7 +106,7 @@ public class CultivatingCollider : MonoBehaviour
 		if(BoxDestroyed >= BoxesToDestroy)
 		{
 			// Sent every frame once reached; ParkingComplete's own guard makes it act once.
-			GameObject.FindGameObjectWithTag("Player").gameObject.SendMessage("ParkingComplete");
+			GameObject.FindGameObjectWithTag("Player").SendMessage("ParkingComplete");
 		}
 	}
 }

@@ -32,7 +32,7 @@ public class Doors : MonoBehaviour
         UserPrefs.isBusStopped = true;
         if (gameObject.name == "Left")
         {
-            if ((gameObject.transform.localEulerAngles.y) < 90)
+            if (gameObject.transform.localEulerAngles.y < 90)
             {
                 if (gameObject.transform.localEulerAngles.y >= 0)
                 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class LevelCompleteReward : MonoBehaviour {
-	public LevelCompleteReward(){}
 	// Use this for initialization
 	void Start () {
 		var coins=FindObjectOfType<CoinsHandler>().currentCoins;

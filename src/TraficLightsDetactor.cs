@@ -15,7 +15,7 @@ public class TraficLightsDetactor : MonoBehaviour {
 		{			
 			// Lowers the camera by 1.5 while a signal is within 10 units ahead. Hits on other
 			// objects leave the height unchanged.
-			if ((hit.collider).name == "TraficSignal" ||(hit.collider).tag == "ET_Semaphoro")
+			if (hit.collider.name == "TraficSignal" || hit.collider.tag == "ET_Semaphoro")
 			{
 				SmoothFollow.height =UserPrefs.currenHeight-1.5f;				
 			}

@@ -399,7 +399,7 @@ public class Wheels4Control : MonoBehaviour
 			
 			RemovePhysics();
 			called = true;
-			Doors[] allDoorsInBody=GetComponentsInChildren<Doors>() as Doors[];
+			Doors[] allDoorsInBody=GetComponentsInChildren<Doors>();
 			for (int i = 0; i < allDoorsInBody.Length; i++)
 			{
 				allDoorsInBody[i].OpenDoor = true;
@@ -520,7 +520,7 @@ public class Wheels4Control : MonoBehaviour
 			preCarPostion = gameObject.transform.position;
 			// ResetParkingIndicatorValues finds this object by the "ParkStatus" tag, so the prefab
 			// must carry that tag.
-			GameObject parKIndicator = Instantiate(Resources.Load("SubMenus/ParkStatus")) as GameObject;
+			Instantiate(Resources.Load("SubMenus/ParkStatus"));
 			isParkingLotIndicator = true;
 			UserPrefs.parkingLotLoadingValue = 0;
 		}
